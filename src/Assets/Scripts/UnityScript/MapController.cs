@@ -1,0 +1,97 @@
+#pragma warning disable 109
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class MapController : UnityEngine.MonoBehaviour
+{
+	public new UnityEngine.GameObject map;
+
+	public new UnityEngine.GameObject groundPrefabs;
+
+	public new UnityEngine.GameObject holePrefabs;
+
+	private int groundX;
+
+	private int groundY;
+
+	private int GROUND_WIDTH;
+
+	private int MIN_WIDTH;
+
+	private int MAX_WIDTH;
+
+	private int HOLE_WIDTH;
+
+	public MapController()
+	{
+		this.groundX = 12;
+		this.GROUND_WIDTH = 1;
+		this.MIN_WIDTH = 5;
+		this.MAX_WIDTH = 10;
+		this.HOLE_WIDTH = 4;
+	}
+
+	public virtual void Start()
+	{
+		GP.groundXs = new Array();
+		GP.groundXs2 = new Array();
+		GP.groundXs2.Push(this.groundX + 10);
+		this.CreateGround(10);
+		this.CreateHole();
+		int location = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
+		GP.groundXs.Push(this.groundX);
+		GP.groundXs2.Push(this.groundX + location);
+		this.CreateGround(location);
+		this.CreateHole();
+		int location2 = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
+		GP.groundXs.Push(this.groundX);
+		GP.groundXs2.Push(this.groundX + location2);
+		this.CreateGround(location2);
+		this.CreateHole();
+		this.StartCoroutine_Auto(this.CreateMap());
+	}
+
+	public virtual IEnumerator CreateMap()
+	{
+		for (; ; )
+		{
+			int groundWidth = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
+			GP.groundXs.Push(this.groundX);
+			GP.groundXs2.Push(this.groundX + groundWidth);
+			this.CreateGround(groundWidth);
+			this.CreateHole();
+			yield return new UnityEngine.WaitForSeconds((float)1);
+		}
+	}
+
+	public virtual void CreateGround(int groundWidth)
+	{
+		for (int i = 0; i < groundWidth; i++)
+		{
+			UnityEngine.Vector2 position = new UnityEngine.Vector2((float)this.groundX, (float)this.groundY);
+			UnityEngine.GameObject childOfMap = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.groundPrefabs, this.map.transform.TransformPoint(position), base.transform.rotation);
+			childOfMap.transform.parent = this.map.transform;
+			this.groundX += this.GROUND_WIDTH;
+		}
+	}
+
+	public virtual void CreateHole()
+	{
+		UnityEngine.Vector2 position = new UnityEngine.Vector2((float)this.groundX, (float)this.groundY);
+		UnityEngine.GameObject childOfMap = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.holePrefabs, this.map.transform.TransformPoint(position), base.transform.rotation);
+		childOfMap.transform.parent = this.map.transform;
+		this.groundX += this.HOLE_WIDTH;
+	}
+
+	public virtual void Update()
+	{
+		float newX = this.map.transform.position.x - 1 * UnityEngine.Time.deltaTime * GP.SPEED;
+		UnityEngine.Vector3 mapPosition = this.map.transform.position;
+		mapPosition.x = newX;
+		this.map.transform.position = mapPosition;
+	}
+} // class MapController
+#pragma warning restore 109
