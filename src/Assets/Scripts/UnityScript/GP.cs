@@ -1,6 +1,7 @@
 #pragma warning disable 109
 using System;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class GP : UnityEngine.MonoBehaviour

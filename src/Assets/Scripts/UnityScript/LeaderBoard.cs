@@ -341,7 +341,7 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, this.rankHeight / 2 + (this.rankHeight * now - this.rankHeight) / 2, this.boardWidth, this.rankHeight), "Leaderboard", this.leaderboard);
 			for (int i = 0; (i < this.maxRank); i++)
 			{
-				if (this.scoresArray[2, i] != null && GP.score <= UnityScript.Lang.UnityBuiltins.parseInt(this.scoresArray[2, i]))
+				if (r > i + 1 || this.scoresArray[2, i] != null && GP.score <= UnityScript.Lang.UnityBuiltins.parseInt(this.scoresArray[2, i]))
 				{
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.1f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.1f), this.rankHeight), Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, r), this.rank);
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight), this.scoresArray[2, i], this.score);
@@ -353,6 +353,7 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight), Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, GP.score), this.yourScore);
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.4f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.5f), this.rankHeight), "YOU", this.yourName);
 					r++;
+					now += 1;
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.1f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.1f), this.rankHeight), Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, r), this.rank);
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.2f), this.rankHeight), this.scoresArray[2, i], this.score);
 					UnityEngine.GUI.Label(new UnityEngine.Rect(this.rankWidth * (this.cellNumber * 0.4f), this.rankHeight * now, this.rankWidth * (this.cellNumber * 0.5f), this.rankHeight), this.scoresArray[0, i], this.player);

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using Boo.Lang;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class MapController : UnityEngine.MonoBehaviour
