@@ -64,12 +64,11 @@ public static class Program
 		return Output();
 	}
 
-	// Runs frames, and one more after a level is loaded so that the new scene is drawn (a click's frame is followed
-	// by one that shows what it did).
+	// Runs frames; a click's frame is followed by one that shows what it did.
 	static void Run(int frames)
 	{
-		for (var loaded = false; frames-- > 0 || loaded;)
-			loaded = Engine.Frame();
+		while (frames-- > 0)
+			Engine.Frame();
 	}
 
 	static string Output()

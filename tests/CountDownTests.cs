@@ -26,6 +26,7 @@ public class CountDownTests : Play
 		Assert.Contains("ad: interstitial shown", Do(StartButton));
 		Assert.True(GP.ALREADY_SHOWED);
 		Application.LoadLevel("CountDownScene");
+		Engine.Frame();
 		Assert.DoesNotContain("ad: interstitial shown", Do("wait 0.02"));
 		Assert.False(GP.ALREADY_SHOWED);
 	}

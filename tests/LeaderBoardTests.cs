@@ -11,6 +11,7 @@ public class LeaderBoardTests : Play
 		Begin();
 		GP.score = score;
 		Application.LoadLevel("ShareScene");
+		Engine.Frame();
 		return Do("wait 0.02");
 	}
 

@@ -52,8 +52,7 @@ namespace UnityEngine
 				m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}
 
-		// One frame; true when it loaded a level.
-		public static bool Frame()
+		public static void Frame()
 		{
 			frames++;
 			Time.deltaTime = Time.timeScale / 60f;
@@ -71,7 +70,7 @@ namespace UnityEngine
 			Physics2D.Step();
 			screen.Clear();
 			foreach (var t in Components<GUIText>().Where(t => t.material.color.a > 0))
-				screen.Add("text " + t.text);
+				screen.Add("text " + t.text + (t.transform.localScale.x == 1 ? "" : string.Format(" (scale {0:0.00})", t.transform.localScale.x)));
 			screen.AddRange(Physics2D.Row());
 			foreach (var b in Components<MonoBehaviour>())
 			{
@@ -87,7 +86,6 @@ namespace UnityEngine
 			nextLevel = null;
 			if (level != null)
 				Load(level);
-			return level != null;
 		}
 
 		public static void Pause(bool paused)
