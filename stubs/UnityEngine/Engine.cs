@@ -72,10 +72,21 @@ namespace UnityEngine
 			foreach (var t in Components<GUIText>().Where(t => t.material.color.a > 0))
 				screen.Add("text " + t.text + (t.transform.localScale.x == 1 ? "" : string.Format(" (scale {0:0.00})", t.transform.localScale.x)));
 			screen.AddRange(Physics2D.Row());
-			foreach (var b in Components<MonoBehaviour>())
+			// OnGUI runs once per event, as Unity does: layout, the touch or typing, if any, and repaint.
+			var events = new List<EventType> { EventType.Layout };
+			if (Input.click != null)
+				events.Add(EventType.MouseUp);
+			if (Input.typed != null)
+				events.Add(EventType.KeyDown);
+			events.Add(EventType.Repaint);
+			foreach (var e in events)
 			{
-				GUI.enabled = true;
-				Call(b, "OnGUI");
+				Event.current.type = e;
+				foreach (var b in Components<MonoBehaviour>())
+				{
+					GUI.enabled = true;
+					Call(b, "OnGUI");
+				}
 			}
 			foreach (var o in scene.SelectMany(g => g.components.Prepend<Object>(g)).Where(o => o.dieAt <= Time.time).ToList())
 				Object.Destroy(o);

@@ -30,6 +30,15 @@ namespace UnityEngine
 		}
 	} // class Input
 
+	public enum EventType { Layout, MouseUp, KeyDown, Repaint }
+
+	// The GUI event that OnGUI is called for.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	} // class Event
+
 	public static class GUI
 	{
 		public static int depth;
@@ -46,13 +55,15 @@ namespace UnityEngine
 
 		static void Draw(string kind, Rect r, string what)
 		{
+			if (Event.current.type != EventType.Repaint)
+				return;
 			var p = Place(r);
 			Engine.screen.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1:0},{2:0} {3:0}x{4:0} {5}{6}", kind, p.x, p.y, p.width, p.height, what, enabled || kind == "label" ? "" : " (disabled)"));
 		}
 
 		static bool Hit(Rect r)
 		{
-			return enabled && Input.click != null && Place(r).Contains(Input.click.Value);
+			return enabled && Event.current.type == EventType.MouseUp && Place(r).Contains(Input.click.Value);
 		}
 
 		public static void Label(Rect position, string text)
@@ -97,10 +108,10 @@ namespace UnityEngine
 		{
 			var name = nextControlName;
 			nextControlName = null;
-			if (Input.click != null)
+			if (Event.current.type == EventType.MouseUp)
 				focusedControl = Hit(position) ? name : null;
 			var focused = focusedControl != null && focusedControl == name;
-			if (focused && Input.typed != null)
+			if (focused && Event.current.type == EventType.KeyDown)
 				text += Input.typed;
 			Draw("field", position, "\"" + text + "\"" + (focused ? " (focused)" : ""));
 			return text;

@@ -16,7 +16,8 @@ using UnityEngine;
 		GUI.depth = 1;
 		if (splashTime < 7.5f) {
 			GUI.Label(new Rect(0,0,Screen.width,Screen.height), string.Empty, splashStyle);
-			splashTime = splashTime + Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				splashTime = splashTime + Time.deltaTime;
 		} else {
 			var nicAd = NendUtils.GetIconComponent("NendAd");
 			nicAd.Show();
