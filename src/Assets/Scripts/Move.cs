@@ -103,14 +103,14 @@ using gs = Boo.Lang.Runtime.RuntimeServices;
 			else GP.isJumping = false;
 			if (!GP.isJumping && jump <= 0) doClearProcess();
 			if (Input.GetMouseButtonDown(0) && !GP.isJumping) {
-				float currentGroundX = gs.UnboxSingle(GP.groundXs2.Shift());
+				float currentGroundX = gs.UnboxSingle(GP.groundEndXs.Shift());
 				var diffLocalX = currentGroundX - GP.currentLocalX;
 				var position = ((bar - diffLocalX) / bar);
 
 				var status = evaluate(position);
 				effect(status);
 
-				nextGroundX = gs.UnboxSingle(GP.groundXs.Shift());
+				nextGroundX = gs.UnboxSingle(GP.groundStartXs.Shift());
 				var diffLocalX2 = nextGroundX - GP.currentLocalX;
 				var jumpVelocityY = (-1 * Physics2D.gravity.y) * (diffLocalX2 / GP.SPEED) / 2;
 

@@ -10,10 +10,10 @@ public class GP : UnityEngine.MonoBehaviour
 	public static int SPEED = 10;
 
 	[NonSerialized]
-	public static Array groundXs;
+	public static Array groundStartXs;
 
 	[NonSerialized]
-	public static Array groundXs2;
+	public static Array groundEndXs;
 
 	[NonSerialized]
 	public static float SCREEN_WIDTH = 379f;

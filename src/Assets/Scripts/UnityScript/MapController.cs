@@ -37,19 +37,19 @@ public class MapController : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		GP.groundXs = new Array();
-		GP.groundXs2 = new Array();
-		GP.groundXs2.Push(this.groundX + 10);
+		GP.groundStartXs = new Array();
+		GP.groundEndXs = new Array();
+		GP.groundEndXs.Push(this.groundX + 10);
 		this.CreateGround(10);
 		this.CreateHole();
 		int location = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
-		GP.groundXs.Push(this.groundX);
-		GP.groundXs2.Push(this.groundX + location);
+		GP.groundStartXs.Push(this.groundX);
+		GP.groundEndXs.Push(this.groundX + location);
 		this.CreateGround(location);
 		this.CreateHole();
 		int location2 = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
-		GP.groundXs.Push(this.groundX);
-		GP.groundXs2.Push(this.groundX + location2);
+		GP.groundStartXs.Push(this.groundX);
+		GP.groundEndXs.Push(this.groundX + location2);
 		this.CreateGround(location2);
 		this.CreateHole();
 		this.StartCoroutine_Auto(this.CreateMap());
@@ -60,8 +60,8 @@ public class MapController : UnityEngine.MonoBehaviour
 		for (; ; )
 		{
 			int groundWidth = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
-			GP.groundXs.Push(this.groundX);
-			GP.groundXs2.Push(this.groundX + groundWidth);
+			GP.groundStartXs.Push(this.groundX);
+			GP.groundEndXs.Push(this.groundX + groundWidth);
 			this.CreateGround(groundWidth);
 			this.CreateHole();
 			yield return new UnityEngine.WaitForSeconds((float)1);
