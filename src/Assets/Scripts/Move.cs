@@ -1,5 +1,5 @@
 using UnityEngine;
-using gs = Boo.Lang.Runtime.RuntimeServices;
+using Boo.Lang.Runtime;
 
 [System.Serializable] public class Move : MonoBehaviour {
 	public float nextGroundX;
@@ -103,16 +103,16 @@ using gs = Boo.Lang.Runtime.RuntimeServices;
 			else GP.isJumping = false;
 			if (!GP.isJumping && jump <= 0) doClearProcess();
 			if (Input.GetMouseButtonDown(0) && !GP.isJumping) {
-				float currentGroundX = gs.UnboxSingle(GP.groundEndXs.Shift());
+				float currentGroundX = RuntimeServices.UnboxSingle(GP.groundEndXs.Shift());
 				var diffLocalX = currentGroundX - GP.currentLocalX;
 				var position = ((bar - diffLocalX) / bar);
 
 				var status = evaluate(position);
 				effect(status);
 
-				nextGroundX = gs.UnboxSingle(GP.groundStartXs.Shift());
-				var diffLocalX2 = nextGroundX - GP.currentLocalX;
-				var jumpVelocityY = (-1 * Physics2D.gravity.y) * (diffLocalX2 / GP.SPEED) / 2;
+				nextGroundX = RuntimeServices.UnboxSingle(GP.groundStartXs.Shift());
+				var diffNextGroundX = nextGroundX - GP.currentLocalX;
+				var jumpVelocityY = (-1 * Physics2D.gravity.y) * (diffNextGroundX / GP.SPEED) / 2;
 
 				var velocity = rigidbody2D.velocity;
 				velocity.y = jumpVelocityY;
@@ -222,16 +222,16 @@ using gs = Boo.Lang.Runtime.RuntimeServices;
 		
 		scoreLabel = Instantiate(scorePrefabs, transform.position, transform.rotation) as GameObject;
 		scoreLabel.transform.position = Camera.main.WorldToViewportPoint(transform.position + Vector3.up);
-		scoreLabel.guiText.text = gs.op_Addition(string.Empty, p);
+		scoreLabel.guiText.text = RuntimeServices.op_Addition(string.Empty, p);
 		scoreLabel.guiText.fontSize = evalsFontSize;
 	}
 	
 	public virtual void OnGUI () {
-		GUI.Label(new Rect(0, 0, guiScoreWidth, guiScoreHeight), gs.op_Addition("SCORE:", score), guiScore);
-		GUI.Label(new Rect((Screen.width - guiJumpWidth), 0, guiJumpWidth, guiJumpHeight), gs.op_Addition("LEFT:",jump), guiJump);
+		GUI.Label(new Rect(0, 0, guiScoreWidth, guiScoreHeight), RuntimeServices.op_Addition("SCORE:", score), guiScore);
+		GUI.Label(new Rect((Screen.width - guiJumpWidth), 0, guiJumpWidth, guiJumpHeight), RuntimeServices.op_Addition("LEFT:",jump), guiJump);
 	}
 	
-	public virtual void OnTriggerEnter2D (Collider2D bar) {
+	public virtual void OnTriggerEnter2D (Collider2D hole) {
 		doGameOverProcess();
 	}
 

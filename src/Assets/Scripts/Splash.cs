@@ -19,8 +19,8 @@ using UnityEngine;
 			if (Event.current.type == EventType.Repaint)
 				splashTime = splashTime + Time.deltaTime;
 		} else {
-			var nicAd = NendUtils.GetIconComponent("NendAd");
-			nicAd.Show();
+			var nend = NendUtils.GetIconComponent("NendAd");
+			nend.Show();
 			Destroy(this);
 		}
 	}

@@ -42,15 +42,15 @@ public class MapController : UnityEngine.MonoBehaviour
 		GP.groundEndXs.Push(this.groundX + 10);
 		this.CreateGround(10);
 		this.CreateHole();
-		int location = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
+		int secondGroundWidth = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
 		GP.groundStartXs.Push(this.groundX);
-		GP.groundEndXs.Push(this.groundX + location);
-		this.CreateGround(location);
+		GP.groundEndXs.Push(this.groundX + secondGroundWidth);
+		this.CreateGround(secondGroundWidth);
 		this.CreateHole();
-		int location2 = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
+		int thirdGroundWidth = UnityEngine.Random.Range(this.MIN_WIDTH, this.MAX_WIDTH);
 		GP.groundStartXs.Push(this.groundX);
-		GP.groundEndXs.Push(this.groundX + location2);
-		this.CreateGround(location2);
+		GP.groundEndXs.Push(this.groundX + thirdGroundWidth);
+		this.CreateGround(thirdGroundWidth);
 		this.CreateHole();
 		this.StartCoroutine_Auto(this.CreateMap());
 	}
