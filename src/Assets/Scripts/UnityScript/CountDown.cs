@@ -33,7 +33,7 @@ public class CountDown : UnityEngine.MonoBehaviour
 		this.count = 3;
 		this.initialScale = 1f;
 		this.minScale = 0.1f;
-		this.position = new UnityEngine.Vector2((float)0, (float)0);
+		this.position = new UnityEngine.Vector2(0, 0);
 	}
 
 	public virtual void Start()
@@ -85,7 +85,7 @@ public class CountDown : UnityEngine.MonoBehaviour
 				this.currentCount.transform.parent = this.map.transform;
 			}
 			float s = (this.initialScale - this.minScale) * UnityEngine.Time.deltaTime * 1.5f;
-			this.currentCount.transform.localScale = this.currentCount.transform.localScale - new UnityEngine.Vector3(s, s, (float)0);
+			this.currentCount.transform.localScale = this.currentCount.transform.localScale - new UnityEngine.Vector3(s, s, 0);
 			if (!(this.currentCount.transform.localScale.x > this.minScale))
 			{
 				if (this.count == 0)

@@ -154,15 +154,15 @@ public class GameStart : UnityEngine.MonoBehaviour
 		}
 		if (GP.EVERYPLAY.IsRecordingSupported())
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, this.recordLabelPositionY, (float)UnityEngine.Screen.width, (float)this.recordLabelHeight), "Record your play?", this.recordLabelStyle);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(0, this.recordLabelPositionY, UnityEngine.Screen.width, this.recordLabelHeight), "Record your play?", this.recordLabelStyle);
 			if (GP.DO_RECORD)
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.switchPositionX, this.switchPositionY, (float)this.switchWidth, (float)this.switchHeight), this.onButton, this.switchStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.switchPositionX, this.switchPositionY, this.switchWidth, this.switchHeight), this.onButton, this.switchStyle))
 					GP.DO_RECORD = false;
 			}
 			else
 			{
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.switchPositionX, this.switchPositionY, (float)this.switchWidth, (float)this.switchHeight), this.offButton, this.switchStyle))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.switchPositionX, this.switchPositionY, this.switchWidth, this.switchHeight), this.offButton, this.switchStyle))
 					GP.DO_RECORD = true;
 			}
 		}

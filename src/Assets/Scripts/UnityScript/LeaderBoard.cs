@@ -240,7 +240,7 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 
 	public virtual void beginLoading()
 	{
-		this.loading = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.loadingPrefabs, new UnityEngine.Vector2((float)0, (float)0), base.transform.rotation);
+		this.loading = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.loadingPrefabs, new UnityEngine.Vector2(0, 0), base.transform.rotation);
 	}
 
 	public virtual void OnGUI()
@@ -300,8 +300,8 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 			float resoRatio = GP.SCREEN_RATIO;
 			if (!(GP.SCREEN_RATIO <= 2f))
 				resoRatio = 2f;
-			float thumbnailWidth = (float)(thumbnail.width / 3) * resoRatio;
-			float thumbnailHeight = (float)(thumbnail.height / 3) * resoRatio;
+			float thumbnailWidth = (thumbnail.width / 3) * resoRatio;
+			float thumbnailHeight = (thumbnail.height / 3) * resoRatio;
 			float thumbnailBeginX = (UnityEngine.Screen.width - (thumbnailWidth + this.shareBlankWidth + this.shareButtonWidth)) / 2;
 			UnityEngine.GUI.Label(new UnityEngine.Rect(thumbnailBeginX, beginY, thumbnailWidth, thumbnailHeight), thumbnail);
 			bool shareButtonIsTouched = UnityEngine.GUI.Button(new UnityEngine.Rect(thumbnailBeginX + thumbnailWidth + this.shareBlankWidth, beginY + (thumbnailHeight - this.shareButtonHeight) / 2, this.shareButtonWidth, this.shareButtonHeight), string.Empty, this.shareButtonStyle);
@@ -335,10 +335,10 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 			if (this.loading != null)
 				UnityEngine.Object.Destroy(this.loading);
 			beginY += this.margin;
-			this.scrollPosition = UnityEngine.GUI.BeginScrollView(new UnityEngine.Rect((UnityEngine.Screen.width - this.boardWidth) / 2, beginY, this.boardWidth, this.boardHeight), this.scrollPosition, new UnityEngine.Rect((float)0, (float)0, this.boardWidth, this.boardHeight * 0));
+			this.scrollPosition = UnityEngine.GUI.BeginScrollView(new UnityEngine.Rect((UnityEngine.Screen.width - this.boardWidth) / 2, beginY, this.boardWidth, this.boardHeight), this.scrollPosition, new UnityEngine.Rect(0, 0, this.boardWidth, this.boardHeight * 0));
 			int r = 1;
 			float now = r + 1.75f;
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, this.rankHeight / 2 + (this.rankHeight * now - this.rankHeight) / 2, this.boardWidth, this.rankHeight), "Leaderboard", this.leaderboard);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(0, this.rankHeight / 2 + (this.rankHeight * now - this.rankHeight) / 2, this.boardWidth, this.rankHeight), "Leaderboard", this.leaderboard);
 			for (int i = 0; (i < this.maxRank); i++)
 			{
 				if (r > i + 1 || this.scoresArray[2, i] != null && GP.score <= UnityScript.Lang.UnityBuiltins.parseInt(this.scoresArray[2, i]))

@@ -64,7 +64,7 @@ public class MapController : UnityEngine.MonoBehaviour
 			GP.groundEndXs.Push(this.groundX + groundWidth);
 			this.CreateGround(groundWidth);
 			this.CreateHole();
-			yield return new UnityEngine.WaitForSeconds((float)1);
+			yield return new UnityEngine.WaitForSeconds(1);
 		}
 	}
 
@@ -72,7 +72,7 @@ public class MapController : UnityEngine.MonoBehaviour
 	{
 		for (int i = 0; i < groundWidth; i++)
 		{
-			UnityEngine.Vector2 position = new UnityEngine.Vector2((float)this.groundX, (float)this.groundY);
+			UnityEngine.Vector2 position = new UnityEngine.Vector2(this.groundX, this.groundY);
 			UnityEngine.GameObject childOfMap = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.groundPrefabs, this.map.transform.TransformPoint(position), base.transform.rotation);
 			childOfMap.transform.parent = this.map.transform;
 			this.groundX += this.GROUND_WIDTH;
@@ -81,7 +81,7 @@ public class MapController : UnityEngine.MonoBehaviour
 
 	public virtual void CreateHole()
 	{
-		UnityEngine.Vector2 position = new UnityEngine.Vector2((float)this.groundX, (float)this.groundY);
+		UnityEngine.Vector2 position = new UnityEngine.Vector2(this.groundX, this.groundY);
 		UnityEngine.GameObject childOfMap = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.holePrefabs, this.map.transform.TransformPoint(position), base.transform.rotation);
 		childOfMap.transform.parent = this.map.transform;
 		this.groundX += this.HOLE_WIDTH;
