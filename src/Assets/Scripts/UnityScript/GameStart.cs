@@ -93,9 +93,8 @@ public class GameStart : UnityEngine.MonoBehaviour
 			this.titleImage = this.titleImageJa;
 		else
 			this.titleImage = this.titleImageDefault;
-		float gravityY = UnityEngine.Physics2D.gravity.y * 3;
 		UnityEngine.Vector2 gravity = UnityEngine.Physics2D.gravity;
-		gravity.y = gravityY;
+		gravity.y = gravity.y * 3;
 		UnityEngine.Physics2D.gravity = gravity;
 		GP.MY_FONT = (UnityEngine.Font)UnityEngine.Resources.Load("rounded-l-mplus-1mn-regular");
 		this.clickSESource = (UnityEngine.AudioSource)base.GetComponent(typeof(UnityEngine.AudioSource));

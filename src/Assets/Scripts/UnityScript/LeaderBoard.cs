@@ -1,6 +1,5 @@
 #pragma warning disable 109
 using System;
-using System.Threading.Tasks;
 using Boo.Lang;
 using UnityScript.Lang;
 
@@ -219,8 +218,7 @@ public class LeaderBoard : UnityEngine.MonoBehaviour
 	{
 		if (!this.doneSave || !(this.waitSave >= 10))
 		{
-			Task task = this.parsePlugin.getTask();
-			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(task, null))
+			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.parsePlugin.getTask(), null))
 				this.doneSave = true;
 			else
 				this.waitSave += UnityEngine.Time.deltaTime;

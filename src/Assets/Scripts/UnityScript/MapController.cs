@@ -89,9 +89,8 @@ public class MapController : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		float newX = this.map.transform.position.x - 1 * UnityEngine.Time.deltaTime * GP.SPEED;
 		UnityEngine.Vector3 mapPosition = this.map.transform.position;
-		mapPosition.x = newX;
+		mapPosition.x = mapPosition.x - 1 * UnityEngine.Time.deltaTime * GP.SPEED;
 		this.map.transform.position = mapPosition;
 	}
 } // class MapController
