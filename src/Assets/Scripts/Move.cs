@@ -59,7 +59,7 @@ using Boo.Lang.Runtime;
 		guiJumpPadding = 10f * GP.SCREEN_RATIO;
 	}
 
-	new public void Start () {
+	public void Start () {
 		GP.jumpCount = 0;
 		score = 0;
 		jump = 10;
@@ -92,7 +92,7 @@ using Boo.Lang.Runtime;
 	/**
 	 * 主人公の処理
 	 */
-	new public void Update () {
+	public void Update () {
 		if (Time.timeScale != 0) {
 			var currentPosition = transform.position;
 			currentPosition.x = currentPosition.x + (1 * Time.deltaTime * GP.SPEED);

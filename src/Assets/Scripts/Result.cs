@@ -4,7 +4,7 @@ using System.Collections;
 [System.Serializable] public class Result : MonoBehaviour {
 	public float startPosition;
 	
-	new public void Start () {
+	public void Start () {
 		Destroy(this, 1);
 		var startPos = transform.position;
 		startPos.y = startPos.y + startPosition;
@@ -13,10 +13,10 @@ using System.Collections;
 		StartCoroutine(erase());
 	}
 	
-	new public void Update () {
+	public void Update () {
 	}
 	
-	new public IEnumerator erase () {
+	public IEnumerator erase () {
 		while (true) {
 			new WaitForSeconds (0.2f);
 			yield return null;

@@ -5,14 +5,14 @@ using UnityEngine;
 
 	private float splashTime = 0;
 
-	new public void Start () {
+	public void Start () {
 		
 	}
 	
-	new public void Update () {
+	public void Update () {
 	}
 	
-	new public void OnGUI () {
+	public void OnGUI () {
 		GUI.depth = 1;
 		if (splashTime < 7.5f) {
 			GUI.Label(new Rect(0,0,Screen.width,Screen.height), string.Empty, splashStyle);
